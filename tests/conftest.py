@@ -1,0 +1,81 @@
+"""Helpers: log in, and post a page's form back as a browser would (every field with its value, __VIEWSTATE included)."""
+import os
+import sqlite3
+from html.parser import HTMLParser
+
+import pytest
+import requests
+
+BASE = os.environ.get("SHOP_URL", "http://127.0.0.1:8080")
+DB = os.environ.get("SHOP_DB", os.path.join(os.path.dirname(__file__), "..", "src", "App_Data", "shop.db"))
+
+
+class Form(HTMLParser):
+    """The fields of the page's form: the values a browser would send, and its file inputs."""
+
+    def __init__(self, text):
+        super().__init__()
+        self.values, self.files, self.select, self.textarea = {}, [], None, None
+        self.feed(text)
+
+    def handle_starttag(self, tag, attrs):
+        a = dict(attrs)
+        name = a.get("name")
+        if tag == "input" and name:
+            kind = a.get("type", "text")
+            if kind == "file":
+                self.files.append(name)
+            elif kind in ("checkbox", "radio"):
+                if "checked" in a:
+                    self.values[name] = a.get("value", "on")
+            elif kind not in ("submit", "button", "image", "reset"):
+                self.values[name] = a.get("value", "")
+        elif tag == "select":
+            self.select = name
+        elif tag == "option" and self.select and (self.select not in self.values or "selected" in a):
+            self.values[self.select] = a.get("value", "")
+        elif tag == "textarea":
+            self.textarea = name
+            self.values[name] = ""
+
+    def handle_endtag(self, tag):
+        if tag == "select":
+            self.select = None
+        elif tag == "textarea":
+            self.values[self.textarea] = self.values[self.textarea].removeprefix("\r\n").removeprefix("\n")
+            self.textarea = None
+
+    def handle_data(self, data):
+        if self.textarea:
+            self.values[self.textarea] += data
+
+
+def postback(session, url, page, data=None, files=None):
+    """Posts the form of page (its text) back to url with data changed, as multipart with the file inputs."""
+    form = Form(page)
+    values = dict(form.values)
+    for key, value in (data or {}).items():
+        if value is None:
+            values.pop(key, None)
+        else:
+            values[key] = value
+    parts = {name: ("", b"", "application/octet-stream") for name in form.files}
+    parts.update(files or {})
+    return session.post(url, data=values, files=parts or None)
+
+
+def login(user="admin", password="admin"):
+    s = requests.Session()
+    url = BASE + "/admin/Login.aspx"
+    r = postback(s, url, s.get(url).text, {"txtUserName": user, "txtPassWord": password, "BtnLogin": "登 录"})
+    return s, r
+
+
+@pytest.fixture
+def admin():
+    return login()[0]
+
+
+def db(sql, args=()):
+    with sqlite3.connect(DB) as c:
+        return c.execute(sql, args).fetchall()
