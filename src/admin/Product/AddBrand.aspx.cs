@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using prilenorShopBL;
-using BelbevexElvora;
+using mttShopBL;
+using MiteTo;
 
 public partial class admin_Product_AddBrand : conn
 {
