@@ -11,7 +11,7 @@ DB = os.environ.get("SHOP_DB", os.path.join(os.path.dirname(__file__), "..", "sr
 
 
 class Form(HTMLParser):
-    """The fields of the page's form: the values a browser would send, and its file inputs."""
+    """The fields of the page's form: the values a browser would send (a list a name), and its file inputs."""
 
     def __init__(self, text):
         super().__init__()
@@ -27,27 +27,27 @@ class Form(HTMLParser):
                 self.files.append(name)
             elif kind in ("checkbox", "radio"):
                 if "checked" in a:
-                    self.values[name] = a.get("value", "on")
+                    self.values.setdefault(name, []).append(a.get("value", "on"))
             elif kind not in ("submit", "button", "image", "reset"):
-                self.values[name] = a.get("value", "")
+                self.values.setdefault(name, []).append(a.get("value", ""))
         elif tag == "select":
             self.select = name
         elif tag == "option" and self.select and (self.select not in self.values or "selected" in a):
-            self.values[self.select] = a.get("value", "")
+            self.values[self.select] = [a.get("value", "")]
         elif tag == "textarea":
             self.textarea = name
-            self.values[name] = ""
+            self.values[name] = [""]
 
     def handle_endtag(self, tag):
         if tag == "select":
             self.select = None
         elif tag == "textarea":
-            self.values[self.textarea] = self.values[self.textarea].removeprefix("\r\n").removeprefix("\n")
+            self.values[self.textarea] = [self.values[self.textarea][0].removeprefix("\r\n").removeprefix("\n")]
             self.textarea = None
 
     def handle_data(self, data):
         if self.textarea:
-            self.values[self.textarea] += data
+            self.values[self.textarea][0] += data
 
 
 def postback(session, url, page, data=None, files=None):

@@ -67,7 +67,6 @@ INSERT INTO proFile (showFile, fileName) VALUES ('所属类别：', 'oneId'),
   ('备用字段3：', 'spare3'),
   ('备用字段4：', 'spare4'),
   ('备用字段5：', 'spare5'),
-  ('简介：', 'SimpContent'),
   ('详细内容：', 'proContent'),
   ('发布：', 'Status'),
   ('组合商品：', 'IsGroup');

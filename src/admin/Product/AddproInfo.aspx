@@ -105,8 +105,9 @@
             <td><asp:Literal ID="litspare5" runat="server" Text="备用字段5："></asp:Literal></td>
             <td><asp:TextBox ID="txtspare5" runat="server"></asp:TextBox></td>
         </tr>
-        <tr id="trSimpContent" runat="server">
-            <td><asp:Literal ID="litSimpContent" runat="server" Text="简介："></asp:Literal></td>
+        <%-- 多行文本框不放在服务器端行中：Mono 在那里的 textarea 内容前加缩进 --%>
+        <tr>
+            <td>简介：</td>
             <td><asp:TextBox ID="txtSimpContent" runat="server" TextMode="MultiLine" Rows="4" Columns="80"></asp:TextBox></td>
         </tr>
         <tr id="trproContent" runat="server">

@@ -170,24 +170,6 @@ public partial class admin_product_proInfoList :conn
         FenYe.TableName = strTableName;
         string strZd = "BName,case Status when 1 then '上架' else '下架' end as Status,proTitle,a.Uid,oneTitle,a.oneid,a.sort,proImg,proImgs,a.upTime,OpUserName";
         FenYe.ArrFile = strZd;
-        FenYe.Type = 3;
-        FenYe.dataBind();
-
-        if ((DataGrid1.Items.Count) > 0)
-        {
-            BtnDelete.Enabled = true;
-            BtnEdit.Enabled = true;
-            btnAll.Enabled = true;
-            btnInverse.Enabled = true;
-        }
-        else
-        {
-            BtnDelete.Enabled = false;
-            BtnEdit.Enabled = false;
-            btnAll.Enabled = false;
-            btnInverse.Enabled = false;
-        }
-
         if (!IsPro) //不是产品管理时
         {
             if (isJob)
@@ -212,6 +194,24 @@ public partial class admin_product_proInfoList :conn
                 DataGrid1.Columns[9].Visible = false;
                 chknoReadPl.Visible = false; //产品类别消息列表中的是否有新评论
             }
+        }
+
+        FenYe.Type = 3;
+        FenYe.dataBind();
+
+        if ((DataGrid1.Items.Count) > 0)
+        {
+            BtnDelete.Enabled = true;
+            BtnEdit.Enabled = true;
+            btnAll.Enabled = true;
+            btnInverse.Enabled = true;
+        }
+        else
+        {
+            BtnDelete.Enabled = false;
+            BtnEdit.Enabled = false;
+            btnAll.Enabled = false;
+            btnInverse.Enabled = false;
         }
     }
 
