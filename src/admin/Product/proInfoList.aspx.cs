@@ -103,7 +103,7 @@ public partial class admin_product_proInfoList :conn
             Literal litImgs = (Literal)DataGrid1.Items[i].FindControl("LitproImgs"); //附图片
             if (litImg.Text == "")  //主图为空则把附图的第一个作为默认图片
             {
-                if (litImgs.Text != "")
+                if (litImgs.Text != "" && litImgs.Text.Split('\\')[0] != "null")
                     lit.Text = "<img src=\"../../" + litImgs.Text.Split('\\')[0] + "\" width=\"80\" />";
                 else
                     lit.Text = "还没有上传图片";
