@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")"
 export RUN
 RUN=$(mktemp -d /tmp/shoptest.XXXXXX)
+chmod 755 "$RUN"  # nginx 的工作进程要能进入
 trap 'kill $(cat "$RUN"/*.pid 2>/dev/null) 2>/dev/null; rm -rf "$RUN"' EXIT
 mkdir -p "$RUN/site"
 cp -r src/. "$RUN/site/"
