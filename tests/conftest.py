@@ -79,3 +79,36 @@ def admin():
 def db(sql, args=()):
     with sqlite3.connect(DB) as c:
         return c.execute(sql, args).fetchall()
+
+
+P = "ctl00$ContentPlaceHolder1$"
+PNG = ("a.png", b"\x89PNG\r\n\x1a\n" + b"\0" * 16, "image/png")
+
+
+def page(session, path):
+    """GETs an admin page; returns (url, text)."""
+    r = session.get(BASE + "/admin/" + path)
+    assert r.status_code == 200, r.text[:3000]
+    return r.url, r.text
+
+
+def submit(session, path, data=None, files=None):
+    """Opens an admin page, fills its form with data and files (names under ContentPlaceHolder1 unless
+    they start with '=') and posts it back; returns the response."""
+    url, text = page(session, path)
+    return submit_again(session, url, text, data, files)
+
+
+def submit_again(session, url, text, data=None, files=None):
+    name = lambda k: k[1:] if k.startswith("=") else P + k
+    r = postback(session, url, text, {name(k): v for k, v in (data or {}).items()}, {name(k): v for k, v in (files or {}).items()})
+    assert r.status_code == 200, r.text[:3000]
+    return r
+
+
+def add_category(session, name, parent=None, pro=1):
+    """Adds a category through pro_Edit.aspx; returns its Uid."""
+    path = "Product/Pro_Edit.aspx" if parent is None else "Product/Pro_Edit.aspx?Ispro=%d&isInsert=1&Uid=%d" % (pro, parent)
+    r = submit(session, path, {"txtoneTitle": name, "BtnArchive": "保 存"})
+    assert "location.href='proClass.aspx'" in r.text
+    return db("SELECT max(Uid) FROM proClass WHERE oneTitle=?", (name,))[0][0]
