@@ -88,3 +88,13 @@ def test_delete_refused_with_children_done_without(admin):
     r = submit_again(admin, url, text, {"=__EVENTTARGET": delete_button(text, top)})
     assert "删除成功！" in r.text
     assert db("SELECT count(*) FROM proClass WHERE Uid IN (?, ?)", (top, child)) == [(0,)]
+
+
+def test_top_categories_are_paged(admin):
+    for i in range(11):
+        db("INSERT INTO proClass (oneTitle, BackId, Backs, IsPros) VALUES (?, 1, ',1,', 1)", ("分页类别%02d" % i,))
+    url, text = page(admin, "Product/proClass.aspx")
+    top = db("SELECT count(*) FROM proClass WHERE BackId=1 AND IsPros=1")[0][0]
+    assert len(re.findall(r"hy_delete_", text)) == 10 and "Page$2" in text
+    r = submit_again(admin, url, text, {"=__EVENTTARGET": "ctl00$ContentPlaceHolder1$GridView1", "=__EVENTARGUMENT": "Page$2"})
+    assert len(re.findall(r"hy_delete_", r.text)) == min(top - 10, 10) and "分页类别10" not in text
