@@ -16,11 +16,10 @@ public class conn : System.Web.UI.Page
     /// </summary>
     public bool UserRight(string url)
     {
-        string rights = Convert.ToString(Session["LoginRights"]);
         if (Session["LoginUid"] == null)
             return false;
-        url = url.ToLower().Split('?')[0];
-        return ("," + rights.ToLower() + ",").Contains("," + url + ",");
+        string rights = "," + Session["LoginRights"].ToString().ToLower() + ",";
+        return rights.Contains("," + url.ToLower().Split('?')[0] + ",");
     }
 
     public void addLogs(string text, int type)
