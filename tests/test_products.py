@@ -141,8 +141,8 @@ def test_list_search(admin):
 def test_list_select_edit_and_delete(admin):
     category = add_category(admin, "商品类别九")
     uid = add_product(admin, category, "货鞋子")
-    url, text = submit(admin, LIST, {"DropProClass": str(category), "butSeach": "搜 索"}).url, None
-    text = submit(admin, LIST, {"DropProClass": str(category), "butSeach": "搜 索"}).text
+    r = submit(admin, LIST, {"DropProClass": str(category), "butSeach": "搜 索"})
+    url, text = r.url, r.text
     r = submit_again(admin, url, text, {"BtnDelete": "删除"})
     assert "请选择需要操作的项！" in r.text
     r = submit_again(admin, url, text, {"=__EVENTTARGET": P + "DataGrid1$ctl01$ctl00"})
