@@ -105,6 +105,20 @@ def test_group_products_are_searched_ticked_and_saved(admin):
     assert db("SELECT IsGroup, GroupId FROM proInfo WHERE proTitle='货套装'") == [(1, ",%d," % part)]
 
 
+def test_group_edit_ticks_whole_ids_and_unticks_a_middle_part(admin):
+    category = add_category(admin, "商品类别十二")
+    for uid, title in ((851, "货组件"), (8513, "货组件甲"), (8514, "货组件乙"), (8515, "货组件丙"), (8516, "货组合")):
+        db("UPDATE proInfo SET Uid=? WHERE Uid=?", (uid, add_product(admin, category, title)))
+    db("UPDATE proInfo SET IsGroup=1, GroupId=',8513,8514,8515,' WHERE Uid=8516")
+    url, text = page(admin, "Product/AddproInfo.aspx?Uid=8516&IsPro=1&oneId=1")
+    text = submit_again(admin, url, text, {"txtSeach": "货组件", "BtnSeach": "搜 索"}).text
+    ticked = re.findall(r'name="([^"]+chkGroupId\$\d)" checked="checked"[^>]*value="(\d+)"', text)
+    assert 'value="851"' in text
+    assert [v for _, v in ticked] == ["8513", "8514", "8515"]
+    text = submit_again(admin, url, text, {"=__EVENTTARGET": ticked[1][0], "=" + ticked[1][0]: None}).text
+    assert re.search(r'id="ctl00_ContentPlaceHolder1_LitGroupId">货组件甲,货组件丙<', text)
+
+
 def test_list_shows_pictures_and_comment_counts(admin):
     category = add_category(admin, "商品类别六")
     with_images = add_product(admin, category, "货附图", files={"=fileimg0": PNG})

@@ -316,7 +316,7 @@ public partial class admin_product_AddproInfo : conn
         {
             for (int i = 0; i < chkGroupId.Items.Count; i++)
             {
-                if (hidProUid.Value.IndexOf(chkGroupId.Items[i].Value) > -1)
+                if (hidProUid.Value.IndexOf("," + chkGroupId.Items[i].Value + ",") > -1)
                     chkGroupId.Items[i].Selected = true;
             }
             if (hidProUid.Value.Length > 2 && LitGroupId.Text == "")
@@ -1017,7 +1017,7 @@ public partial class admin_product_AddproInfo : conn
                 }
             }
         }
-        LitGroupId.Text = LitGroupId.Text.Replace(",,", "");
+        LitGroupId.Text = LitGroupId.Text.Replace(",,", ",");
         if (LitGroupId.Text != "" && LitGroupId.Text.Substring(LitGroupId.Text.Length - 1,1) == ",")
         {
             LitGroupId.Text = LitGroupId.Text.Substring(0, LitGroupId.Text.Length - 1);
