@@ -203,9 +203,9 @@ def test_category_picker(admin):
     assert [n for _, n in names][-2:] == ["商品类别十", "商品类别十一"] and names[-1][0].count("_") == 1
     r = submit_again(admin, url, text, {"=__EVENTTARGET": "ProClassTv", "=__EVENTARGUMENT": names[-1][0]})
     assert "window.returnValue='%d';window.close();" % child in r.text
-    assert "window.opener.dialogReturn(window.returnValue)" in text
+    assert "page.dialogReturn(window.returnValue)" in text
 
     url, text = page(admin, ADD)
     r = submit_again(admin, url, text, {"AllClass": "所有类别"})
-    assert "window.open('ShowProClass.aspx'" in r.text and "getElementById('ctl00_ContentPlaceHolder1_hidoneId2')" in r.text
+    assert '<iframe name="s" src="ShowProClass.aspx"' in r.text and "d.showModal()" in r.text and "getElementById('ctl00_ContentPlaceHolder1_hidoneId2')" in r.text
     assert re.search(r'id="ctl00_ContentPlaceHolder1_hidoneId2"[^>]*onchange="[^"]*DroponeId', r.text)

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -31,13 +32,15 @@ namespace MiteTo
         }
 
         /// <summary>
-        /// 打开对话框，把它返回的值放入元素 id 并触发其 change 事件
+        /// 在本页中以对话框打开 url，把它返回的值放入元素 id 并触发其 change 事件
         /// </summary>
         public static void ShowModelessDialog(string url, string name, string features, string id)
         {
-            string size = features.Replace("dialogWidth=", "width=").Replace("dialogHeight=", "height=").Replace("px", "").Replace(';', ',');
-            ResponseScript("window.dialogReturn=function(v){var e=document.getElementById('" + id + "');e.value=v;e.dispatchEvent(new Event('change'));};"
-                + "window.open('" + url + "','" + name + "','" + size + "');");
+            string size = "width:" + Regex.Match(features, "dialogWidth=([^;]+)").Groups[1].Value + ";height:" + Regex.Match(features, "dialogHeight=([^;]+)").Groups[1].Value;
+            ResponseScript("(function(){var d=document.createElement('dialog');"
+                + "d.innerHTML='<button type=\"button\" onclick=\"this.parentNode.close()\">关闭</button><br /><iframe name=\"" + name + "\" src=\"" + url + "\" style=\"" + size + ";border:0\"></iframe>';"
+                + "document.body.appendChild(d);d.showModal();"
+                + "window.dialogReturn=function(v){d.close();var e=document.getElementById('" + id + "');e.value=v;e.dispatchEvent(new Event('change'));};})();");
         }
     }
 }

@@ -5,11 +5,12 @@
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>选择商品类别</title>
     <script type="text/javascript">
-        // 关闭时把 window.returnValue 交给打开本对话框的页面
+        // 关闭时把 window.returnValue 交给显示本对话框的页面
         var closeDialog = window.close;
         window.close = function () {
-            if (window.returnValue && window.opener && window.opener.dialogReturn) {
-                window.opener.dialogReturn(window.returnValue);
+            var page = window.opener || parent;
+            if (window.returnValue && page.dialogReturn) {
+                page.dialogReturn(window.returnValue);
             }
             closeDialog.call(window);
         };
