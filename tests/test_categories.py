@@ -7,11 +7,12 @@ from conftest import BASE, PNG, add_category, db, login, page, submit, submit_ag
 
 
 def test_refused_without_login_or_without_the_right():
-    r = requests.get(BASE + "/admin/Product/proClass.aspx")
-    assert r.url.endswith("/admin/FrameMain.aspx?Err=2")
+    for path in ("proClass.aspx", "ProClass_GetChild.aspx?ParentCard=1"):
+        assert requests.get(BASE + "/admin/Product/" + path).url.endswith("/admin/FrameMain.aspx?Err=2")
     db("INSERT INTO AdminUser (UserName, PassWord, Rights) VALUES ('clerk', '21232f297a57a5a743894a0e4a801fc3', 'product/brandlist.aspx')")
     s, _ = login("clerk", "admin")
     assert s.get(BASE + "/admin/Product/proClass.aspx").url.endswith("/admin/FrameMain.aspx?Err=2")
+    assert s.get(BASE + "/admin/Product/ProClass_GetChild.aspx?ParentCard=1").url.endswith("/admin/FrameMain.aspx?Err=2")
     assert s.get(BASE + "/admin/Product/BrandList.aspx").url.endswith("/admin/Product/BrandList.aspx")
 
 

@@ -12,6 +12,11 @@ public partial class admin_Product_ProClass_GetChild : conn
 {   
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!UserRight("product/proclass.aspx"))
+        {
+            Response.Redirect("../FrameMain.aspx?Err=2");
+        }
+
         if (!IsPostBack)
         {
           form2.ID = "form2_" + Request.QueryString["ParentCard"];
