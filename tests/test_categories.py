@@ -18,7 +18,10 @@ def test_refused_without_login_or_without_the_right():
 
 def test_add_top_category_and_child_then_list_them(admin):
     top = add_category(admin, "类别甲")
-    child = add_category(admin, "类别乙", top)
+    url, text = page(admin, "Product/Pro_Edit.aspx?Ispro=1&isInsert=1&Uid=%d" % top)
+    page(login()[0], "Product/Pro_Edit.aspx")
+    submit_again(admin, url, text, {"txtoneTitle": "类别乙", "BtnArchive": "保 存"})
+    child = db("SELECT max(Uid) FROM proClass WHERE oneTitle='类别乙'")[0][0]
     sort = lambda uid: "ABCDEFG"[len(str(uid)) - 1] + str(uid)
     assert db("SELECT BackId, Backs, ServerSort FROM proClass WHERE Uid=?", (top,)) == [(1, ",1,", sort(top))]
     assert db("SELECT BackId, Backs, ServerSort FROM proClass WHERE Uid=?", (child,)) == [(top, ",1,%d," % top, sort(top) + "_" + sort(child))]

@@ -1,7 +1,7 @@
 """Products and information: proInfoList, AddproInfo, ShowProClass."""
 import re
 
-from conftest import BASE, P, PNG, add_category, db, page, submit, submit_again
+from conftest import BASE, P, PNG, add_category, db, login, page, submit, submit_again
 
 ADD = "Product/AddproInfo.aspx?IsPro=1&oneId=1"
 LIST = "Product/proInfoList.aspx?IsPro=1&oneId=1"
@@ -58,8 +58,10 @@ def test_add_refuses_an_empty_title_and_a_file_that_is_no_image(admin):
 def test_picture_inputs_from_one_to_five(admin):
     url, text = page(admin, ADD)
     assert re.findall(r'name="(fileimg\d)"', text) == ["fileimg0"]
+    other = login()[0]
     for i in range(5):
         text = submit_again(admin, url, text, {"butimgs": "增加图片"}).text
+        page(other, ADD)
     assert re.findall(r'name="(fileimg\d)"', text) == ["fileimg%d" % i for i in range(5)]
     text = submit_again(admin, url, text, {"butimgs2": "减少图片"}).text
     assert len(re.findall(r'name="fileimg\d"', text)) == 4

@@ -11,10 +11,10 @@ using MiteTo;
 public partial class admin_product_AddproInfo : conn
 {
     clsCookie cookie = new clsCookie();
-    protected static string strOldUserPrice = "";
-    protected static string selectedBrandAtt = "";
-    protected static string GoUrl = "";
-    protected static int fileCount = 1;
+    protected string strOldUserPrice { get { return (string)ViewState["strOldUserPrice"] ?? ""; } set { ViewState["strOldUserPrice"] = value; } }
+    protected string selectedBrandAtt { get { return (string)ViewState["selectedBrandAtt"] ?? ""; } set { ViewState["selectedBrandAtt"] = value; } }
+    protected string GoUrl { get { return (string)ViewState["GoUrl"] ?? ""; } set { ViewState["GoUrl"] = value; } }
+    protected int fileCount { get { return (int)(ViewState["fileCount"] ?? 1); } set { ViewState["fileCount"] = value; } }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!UserRight(Request.RawUrl.ToLower().Replace("/admin/", "")) && !UserRight("product/addproinfo.aspx"))

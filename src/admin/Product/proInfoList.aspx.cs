@@ -12,7 +12,7 @@ public partial class admin_product_proInfoList :conn
 {
     clsCookie cookie = new clsCookie();
     public static Boolean BlpinLun = false;  //是否存在评论管理
-    protected static string GoUrl = "";  //用于跳转传参
+    protected string GoUrl { get { return (string)ViewState["GoUrl"] ?? ""; } set { ViewState["GoUrl"] = value; } }  //用于跳转传参
 
     public bool IsPro
     {

@@ -12,7 +12,7 @@ using mttShopBL;
 public partial class admin_Product_proXml : conn
 {
     clsCookie cookie = new clsCookie();
-    protected static Boolean blNull = true;
+    protected Boolean blNull { get { return (Boolean)(ViewState["blNull"] ?? true); } set { ViewState["blNull"] = value; } }
     public int backId
     {
         get

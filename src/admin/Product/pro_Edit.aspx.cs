@@ -52,7 +52,7 @@ public partial class admin_Product_pro_Edit : conn
 
 
     private clsCookie cookie = new clsCookie();
-    protected static string strServerSort = "";
+    protected string strServerSort { get { return (string)ViewState["strServerSort"] ?? ""; } set { ViewState["strServerSort"] = value; } }
 
     protected void Page_Load(object sender, EventArgs e)
     {
