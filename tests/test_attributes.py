@@ -67,8 +67,8 @@ def test_select_tick_edit_and_delete(admin):
     r = submit_again(admin, url, r.text, {"DataGrid1$ctl01$ChkSelect": None, "btnInverse": "反选"})
     assert r.text.count('checked="checked"') == 1
 
-    r = submit_again(admin, url, text, {"BtnDelete": "删除"})
-    assert "请选择需要操作的项！" in r.text
+    for button in ({"BtnDelete": "删除"}, {"BtnEdit": "编辑"}):
+        assert "请选择需要操作的项！" in submit_again(admin, url, text, button).text
     assert names(text)[1] == "参数甲"
     r = submit_again(admin, url, text, {"=__EVENTTARGET": "ctl00$ContentPlaceHolder1$DataGrid1$ctl02$ctl00"})
     r = submit_again(admin, url, r.text, {"BtnEdit": "编辑"})

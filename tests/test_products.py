@@ -159,8 +159,11 @@ def test_list_select_edit_and_delete(admin):
     uid = add_product(admin, category, "货鞋子")
     r = submit(admin, LIST, {"DropProClass": str(category), "butSeach": "搜 索"})
     url, text = r.url, r.text
-    r = submit_again(admin, url, text, {"BtnDelete": "删除"})
-    assert "请选择需要操作的项！" in r.text
+    for button in ({"BtnDelete": "删除"}, {"BtnEdit": "编辑"}):
+        assert "请选择需要操作的项！" in submit_again(admin, url, text, button).text
+    page(login()[0], "Product/proInfoList.aspx?IsPro=0&oneId=2")
+    r = submit_again(admin, url, text, {"BtnInsert": "新增"})
+    assert r.url.endswith("/admin/Product/AddproInfo.aspx?IsPro=1&oneId=1")
     r = submit_again(admin, url, text, {"=__EVENTTARGET": P + "DataGrid1$ctl01$ctl00"})
     r = submit_again(admin, url, r.text, {"BtnEdit": "编辑"})
     assert r.url.endswith("/admin/Product/AddproInfo.aspx?Uid=%d&oneId=1&ispro=1" % uid)

@@ -134,6 +134,11 @@ public partial class admin_Product_BrandList : conn
 
     protected void BtnEdit_Click(object sender, EventArgs e)
     {
+        if (DataGrid1.SelectedItem == null)
+        {
+            clsJavaScript.Show("请选择需要操作的项！");
+            return;
+        }
         Response.Redirect("AddBrand.aspx?up=" + UId);
     }
 

@@ -261,6 +261,11 @@ public partial class admin_product_proInfoList :conn
     }
     protected void BtnEdit_Click(object sender, EventArgs e)
     {
+        if (DataGrid1.SelectedItem == null)
+        {
+            clsJavaScript.Show("请选择需要操作的项！");
+            return;
+        }
         string strPage = "AddproInfo.aspx?Uid=" + strUid + "&oneId=" + oneId  ;
         if (IsPro)
         {
