@@ -55,6 +55,15 @@ def test_add_refuses_an_empty_title_and_a_file_that_is_no_image(admin):
     assert db("SELECT count(*) FROM proInfo WHERE proTitle IN ('', '货文本')") == [(0,)]
 
 
+def test_add_without_member_levels(admin):
+    db("UPDATE BaseTable SET BaseType='x02' WHERE BaseType='02'")
+    try:
+        uid = add_product(admin, add_category(admin, "商品类别十三"), "货无会员价")
+    finally:
+        db("UPDATE BaseTable SET BaseType='02' WHERE BaseType='x02'")
+    assert db("SELECT count(*) FROM UserPrice WHERE ProId=?", (uid,)) == [(0,)]
+
+
 def test_picture_inputs_from_one_to_five(admin):
     url, text = page(admin, ADD)
     assert re.findall(r'name="(fileimg\d)"', text) == ["fileimg0"]

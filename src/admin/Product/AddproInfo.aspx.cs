@@ -912,7 +912,7 @@ public partial class admin_product_AddproInfo : conn
                          return ;
                      }
                  }
-                 string str = Request.Form["UserPrice"];
+                 string str = Request.Form["UserPrice"] ?? "";
                  string strValue = Request.Form["UserPriceValue"];
                  if (str != strOldUserPrice)
                  {
@@ -943,7 +943,7 @@ public partial class admin_product_AddproInfo : conn
             {
                 if (troldPrice.Visible)
                 {
-                    string str = Request.Form["UserPrice"];
+                    string str = Request.Form["UserPrice"] ?? "";
                     string strValue = Request.Form["UserPriceValue"];
                     if (str != strOldUserPrice)
                     {
