@@ -35,13 +35,14 @@ def test_add_product_with_every_part(admin):
     r = submit_again(admin, url, r.text, {
         "txtproTitle": "货衬衫", "=proBrandatt": str(red), "=UserPrice": ["90", "80"], "chkshow$0": "3", "Dropunit": "7",
         "txtoldPrice": "100", "txtNowPrice": "95", "txtsurplus": "8", "txtproNo": "NO-1", "txtnorms": "XL", "txtSimpContent": "简介",
-        "=txtproContent": '<p onclick="steal()">好衣服<script>alert(1)</script></p>', "chkStatus": None, "BtnArchive": "保 存"},
+        "=txtproContent": '<p onclick="steal()">好衣服<script>alert(1)</script><scr<script></script>ipt>alert(2)</script>'
+                          '<img/onerror=alert(3)><img src="a.png"onerror=alert(4)></p>', "chkStatus": None, "BtnArchive": "保 存"},
         {"=fileimg0": PNG, "=fileimg1": ("b.gif", b"GIF89a", "image/gif")})
     assert "产品新增成功" in r.text
     row = db("SELECT Uid, oneId, BrandAtt, show, unit, oldPrice, NowPrice, Integral, surplus, proNo, norms, proContent,"
              " SimpContent, Status, IsPro, OpUserName, proImgs FROM proInfo WHERE proTitle='货衬衫'")[0]
     uid = row[0]
-    assert row[1:-1] == (category, ",%d," % red, ",3,", "个", 100, 95, 100, 8, "NO-1", "XL", "<p>好衣服</p>", "简介", 0, 1, "admin")
+    assert row[1:-1] == (category, ",%d," % red, ",3,", "个", 100, 95, 100, 8, "NO-1", "XL", '<p>好衣服<img><img src="a.png"></p>', "简介", 0, 1, "admin")
     assert re.fullmatch(r"UpFile/\w+0\.png\\UpFile/\w+1\.gif", row[-1])
     assert db("SELECT BTId, Price FROM UserPrice WHERE ProId=? ORDER BY BTId", (uid,)) == [(1, 90), (2, 80)]
 

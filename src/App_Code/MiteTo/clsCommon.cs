@@ -14,12 +14,12 @@ namespace MiteTo
         /// </summary>
         public static string FilterHTML(string text)
         {
-            text = Regex.Replace(text, @"<script[\s\S]*?(</script\s*>|$)", "", RegexOptions.IgnoreCase);
             string old;
             do
             {
                 old = text;
-                text = Regex.Replace(text, @"(<[^>]*?)\s+on\w+\s*=\s*(""[^""]*""|'[^']*'|[^\s>]*)", "$1", RegexOptions.IgnoreCase);
+                text = Regex.Replace(text, @"<script[\s\S]*?(</script\s*>|$)", "", RegexOptions.IgnoreCase);
+                text = Regex.Replace(text, @"(<[^>]*?)([\s/]+|(?<=[""']))on\w+\s*=\s*(""[^""]*""|'[^']*'|[^\s>]*)", "$1", RegexOptions.IgnoreCase);
             }
             while (text != old);
             return text;
