@@ -13,7 +13,7 @@ public partial class admin_product_AddproInfo : conn
     clsCookie cookie = new clsCookie();
     protected string strOldUserPrice { get { return (string)ViewState["strOldUserPrice"] ?? ""; } set { ViewState["strOldUserPrice"] = value; } }
     protected string selectedBrandAtt { get { return (string)ViewState["selectedBrandAtt"] ?? ""; } set { ViewState["selectedBrandAtt"] = value; } }
-    protected string GoUrl { get { return (string)ViewState["GoUrl"] ?? ""; } set { ViewState["GoUrl"] = value; } }
+    protected string GoUrl = "";
     protected int fileCount { get { return (int)(ViewState["fileCount"] ?? 1); } set { ViewState["fileCount"] = value; } }
     protected void Page_Load(object sender, EventArgs e)
     {
