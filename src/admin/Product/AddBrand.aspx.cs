@@ -65,8 +65,7 @@ public partial class admin_Product_AddBrand : conn
         {
             txtBName.Text = Server.UrlDecode(dep.Rows[0]["BName"].ToString());
             txtBvalue.Text = Server.UrlDecode(dep.Rows[0]["Bvalue"].ToString());
-            bool IsFlag = Convert.ToBoolean(dep.Rows[0]["isShow"].ToString());
-            chkisShow.Checked = IsFlag;
+            chkisShow.Checked = Convert.ToBoolean(dep.Rows[0]["isShow"].ToString());
             string attType = dep.Rows[0]["attType"].ToString();
             for (int i = 0; i < DropattType.Items.Count; i++)
             {

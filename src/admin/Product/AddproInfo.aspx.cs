@@ -218,10 +218,7 @@ public partial class admin_product_AddproInfo : conn
             if (dt != null && dt.Rows.Count > 0)
             {
                 string strBacks = dt.Rows[0][0].ToString();
-                string str1 = strBacks;
-                char[] ch = new char[] { ',' };
-                string[] arr;
-                arr = str1.Split(ch);
+                string[] arr = strBacks.Split(',');
                 if (IsPro)
                 {
                     str = arr[2];
@@ -258,10 +255,7 @@ public partial class admin_product_AddproInfo : conn
         if (dt.Rows.Count > 0)
         {
             string strValue = dt.Rows[0][0].ToString();
-            string str = strValue;
-            char[] ch = new char[] { ',' };
-            string[] arr;
-            arr = str.Split(ch);
+            string[] arr = strValue.Split(',');
             if (arr[2] != null && arr[2] != "")
             {
                 BrandId = arr[2];
@@ -352,17 +346,13 @@ public partial class admin_product_AddproInfo : conn
             if (IsPro)
             {
                 txtoneId.Visible = false;
-                DataTable dt = new DataTable();
-                dt = mttShopBL.BLproClass.getDtb("GetProClassTn", " WHERE charindex(',1,',Backs) > 0 order by ServerSort", "oneTitle,Uid,Backs");
+                DataTable dt = mttShopBL.BLproClass.getDtb("GetProClassTn", " WHERE charindex(',1,',Backs) > 0 order by ServerSort", "oneTitle,Uid,Backs");
                 if (dt == null)
                     return;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     string str = dt.Rows[i]["Backs"].ToString();
-                    string str1 = str;
-                    char[] ch = new char[] { ',' };
-                    string[] arr;
-                    arr = str1.Split(ch);
+                    string[] arr = str.Split(',');
                     string xiadun = "";
                     for (int j = 0; j < arr.Length - 3; j++)
                     {
@@ -383,10 +373,9 @@ public partial class admin_product_AddproInfo : conn
                 {
                     //读取会员价
 
-                    DataTable udt = new DataTable();
                     strWhere = " as a left join BaseTable as b on a.BTId=b.Bid WHERE ProId=" + strUid;
                     strFiled = "BTId,Price,BaseName";
-                    udt = mttShopBL.BLUserPrice.getDtb("geteifdtTN", strWhere, strFiled);
+                    DataTable udt = mttShopBL.BLUserPrice.getDtb("geteifdtTN", strWhere, strFiled);
                     if (udt == null)
                         return;
                     if (udt.Rows.Count > 0)
@@ -406,10 +395,9 @@ public partial class admin_product_AddproInfo : conn
                 }
                 if (!strFla)
                 {
-                    DataTable udt = new DataTable();
                     strWhere = " WHERE charIndex('A',BaseNo)<=0 and BaseType='02' ORDER BY Sort";
                     strFiled = "BaseName,Bid,BaseMemo";
-                    udt = mttShopBL.BLBaseTable.getDtb("UserfeiTn", strWhere, strFiled);
+                    DataTable udt = mttShopBL.BLBaseTable.getDtb("UserfeiTn", strWhere, strFiled);
                     for (int i = 0; i < udt.Rows.Count; i++)
                     {
                         LitUserPrice.Text += udt.Rows[i]["BaseName"].ToString() + ":<input type=\"text\" name=\"UserPrice\" value=\"" + udt.Rows[i]["BaseMemo"].ToString() + "\" style=\"width:50px;\" />";
@@ -439,7 +427,6 @@ public partial class admin_product_AddproInfo : conn
                 strWhere = " WHERE Uid=" + strUid + " and IsPro = 0";
             }
             strFiled = "*";
-            odt = new DataTable();
             odt = mttShopBL.BLproInfo.getDtb("getProInfoTn", strWhere, strFiled);
             if (odt == null)
                 return;
@@ -521,16 +508,13 @@ public partial class admin_product_AddproInfo : conn
                 if (strPath != "")
                 {
                     lbproImgs.Text = strPath;
-                    string f = strPath;
-                    char[] z = new char[] { '\\' };
-                    string[] r;
-                    r = f.Split(z);
-                    fileCount = r.Length;
-                    for (int i = 0; i < r.Length; i++)
+                    string[] arrPath = strPath.Split('\\');
+                    fileCount = arrPath.Length;
+                    for (int i = 0; i < arrPath.Length; i++)
                     {
-                        if (r[i] != "null")
+                        if (arrPath[i] != "null")
                         {
-                            Imgs.Text += "<img src=\"../../" + r[i] + "\" />";
+                            Imgs.Text += "<img src=\"../../" + arrPath[i] + "\" />";
                         }
                     }
                 }
@@ -693,7 +677,7 @@ public partial class admin_product_AddproInfo : conn
                 HttpPostedFile upfile = uploadFiles[i];
                 if (upfile.ContentLength != 0)
                 {
-                    fileName += updateImg(upfile, (i).ToString()) + "\\";
+                    fileName += updateImg(upfile, i.ToString()) + "\\";
                 }
                 else
                 {

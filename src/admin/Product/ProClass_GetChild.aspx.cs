@@ -76,11 +76,10 @@ public partial class admin_Product_ProClass_GetChild : conn
             LinkButton lin = (LinkButton)e.Row.FindControl("hy_delete");
             clsJavaScript.ShowConfirm(lin, "确定要删除该分类吗?\\请确保该分类下的所有产品都已经移到其它类别！");  //删除前弹窗
 
-            String strTy = litId2.Text;
             Image image1 = (Image)e.Row.FindControl("Image1");
             Panel ChildPanel = (Panel)e.Row.FindControl("ChlidPanel");
-            ChildPanel.ID = "ChlidPanel" + strTy;
-            image1.Attributes.Add("onclick", "ShowAndHide('" + ChildPanel.ClientID + "','" + strTy + "','" + litId2.Text + "');");
+            ChildPanel.ID = "ChlidPanel" + litId2.Text;
+            image1.Attributes.Add("onclick", "ShowAndHide('" + ChildPanel.ClientID + "','" + litId2.Text + "','" + litId2.Text + "');");
         }
     }
 }

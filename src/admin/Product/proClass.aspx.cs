@@ -64,12 +64,11 @@ public partial class admin_product_proClass : conn
             hy2.NavigateUrl = "Pro_Edit.aspx?IsPro=1&IsInsert=0&Uid=" + lit.Text;
             LinkButton hy3 = (LinkButton)e.Row.FindControl("hy_delete");
             clsJavaScript.ShowConfirm(hy3, "确定要删除该分类吗?\\请确保该分类下的所有产品都已经移到其它类别！");
-            string curID = lit.Text;
 
             Image img = (Image)e.Row.FindControl("Image1");
             Panel DPn = (Panel)e.Row.FindControl("DistrictPanel");
 
-            img.Attributes.Add("onclick", "ShowAndHide('" + DPn.ClientID + "','" + curID + "','" + lit.Text + "');");
+            img.Attributes.Add("onclick", "ShowAndHide('" + DPn.ClientID + "','" + lit.Text + "','" + lit.Text + "');");
         }
     }
     protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)

@@ -199,7 +199,7 @@ public partial class admin_product_proInfoList :conn
         FenYe.Type = 3;
         FenYe.dataBind();
 
-        if ((DataGrid1.Items.Count) > 0)
+        if (DataGrid1.Items.Count > 0)
         {
             BtnDelete.Enabled = true;
             BtnEdit.Enabled = true;
@@ -232,7 +232,7 @@ public partial class admin_product_proInfoList :conn
         for (i = 0; i < DataGrid1.Items.Count; i++)
         {
             CheckBox ChkSelect = (CheckBox)DataGrid1.Items[i].FindControl("ChkSelect");
-            if (ChkSelect.Checked == true)
+            if (ChkSelect.Checked)
             {
                 ChkSelect.Checked = false;
             }

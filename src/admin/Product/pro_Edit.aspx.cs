@@ -16,7 +16,7 @@ public partial class admin_Product_pro_Edit : conn
         get
         {
             string strUpdate = Request.QueryString["IsInsert"];
-            return strUpdate != "0" ? true : false;
+            return strUpdate != "0";
         }
     }
 
@@ -25,7 +25,7 @@ public partial class admin_Product_pro_Edit : conn
         get
         {
             string tem = Request.QueryString["IsPro"];
-            return (tem == "0") ? false : true;
+            return tem != "0";
         }
     }
 
