@@ -50,20 +50,20 @@ public partial class admin_Product_BrandList : conn
         FenYe1.MasterName = "contentplaceholder1";
         FenYe1.IsMaster = 1;
 
-        string tablename = " WHERE 1 = 1 ";
+        string Where = " WHERE 1 = 1 ";
         int selectedProId;
         if (int.TryParse(DropProId.SelectedValue, out selectedProId) && selectedProId != -1)
         {
-            tablename += " and proId=" + selectedProId;
+            Where += " and proId=" + selectedProId;
         }
 
-        tablename += strWhere;
-        FenYe1.Where = tablename + " ORDER BY a.Uid DESC";
+        Where += strWhere;
+        FenYe1.Where = Where + " ORDER BY a.Uid DESC";
         FenYe1.TableName = "Brand as a left join (select Uid,oneTitle from proClass) as b on a.proId=b.Uid";
-        string strFile = "a.UId,BName,Bvalue,case attType when '1' then '多选项' else '单选项' end as attType ,case isShow when 1 then '显示' else '' end as isShow,addTime,oneTitle";
-        FenYe1.ArrFile = strFile;
+        string strFiles = "a.UId,BName,Bvalue,case attType when '1' then '多选项' else '单选项' end as attType ,case isShow when 1 then '显示' else '' end as isShow,addTime,oneTitle";
+        FenYe1.ArrFile = strFiles;
 
-        FenYe1.Count = Convert.ToInt32(clsCommon.CountTable("UserInfoCountTn", FenYe1.TableName, tablename, "a.Uid"));
+        FenYe1.Count = Convert.ToInt32(clsCommon.CountTable("BrandCountTn", FenYe1.TableName, Where, "a.Uid"));
         FenYe1.Type = 5;
         FenYe1.dataBind();
 
@@ -144,7 +144,7 @@ public partial class admin_Product_BrandList : conn
 
     protected void BtnDelete_Click(object sender, EventArgs e)
     {
-        if (cloose())
+        if (isChosen())
         {
             int i = 0;
             int j = 0;
@@ -184,22 +184,22 @@ public partial class admin_Product_BrandList : conn
         }
     }
 
-    protected bool cloose()
+    protected bool isChosen()
     {
-        bool IsPDA = false;
+        bool chosen = false;
         int i = 0;
         for (i = 0; i < DataGrid1.Items.Count; i++)
         {
             CheckBox cb = (CheckBox)DataGrid1.Items[i].FindControl("ChkSelect");
             if (cb.Checked)
             {
-                IsPDA = true;
+                chosen = true;
             }
         }
 
-        if (!IsPDA)
+        if (!chosen)
             clsJavaScript.Show("请选择需要操作的项！");
 
-        return IsPDA;
+        return chosen;
     }
 }

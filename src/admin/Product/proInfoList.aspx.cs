@@ -45,12 +45,12 @@ public partial class admin_product_proInfoList :conn
     {
         get
         {
-            string AddId = Request.QueryString["oneId"];
+            string strOneId = Request.QueryString["oneId"];
             int id;
-            if (AddId == null || AddId == "" || !int.TryParse(AddId, out id))
-                AddId = "1";
+            if (strOneId == null || strOneId == "" || !int.TryParse(strOneId, out id))
+                strOneId = "1";
 
-            return AddId;
+            return strOneId;
         }
     }
 
@@ -114,11 +114,11 @@ public partial class admin_product_proInfoList :conn
             //产品评论 类别Id  isPro
             if(IsPro)
             {
-                Literal lblBclass = (Literal)DataGrid1.Items[i].FindControl("Uid");
+                Literal litUid = (Literal)DataGrid1.Items[i].FindControl("Uid");
                 Literal litPinLun=(Literal)DataGrid1.Items[i].FindControl("LitPinLun");
-                string strTnCount = clsCommon.CountTable("GetTn", "pinLun", " WHERE IsPl=1 and ProId='" + lblBclass.Text+"'", "Pid"); //评论总数
-                string strTnCountR = clsCommon.CountTable("GetTn", "pinLun", " WHERE IsPl=1 and isRead<>1 and ProId='" + lblBclass.Text+"'", "Pid");//未阅读评论总数
-                litPinLun.Text = "<a href=\"pinLunlList.aspx?proId="+lblBclass.Text+"\">总 " + strTnCount + " [<font color=\"red\">未 " + strTnCountR + "</font>]</a>";
+                string strTnCount = clsCommon.CountTable("GetTn", "pinLun", " WHERE IsPl=1 and ProId='" + litUid.Text+"'", "Pid"); //评论总数
+                string strTnCountR = clsCommon.CountTable("GetTn", "pinLun", " WHERE IsPl=1 and isRead<>1 and ProId='" + litUid.Text+"'", "Pid");//未阅读评论总数
+                litPinLun.Text = "<a href=\"pinLunlList.aspx?proId="+litUid.Text+"\">总 " + strTnCount + " [<font color=\"red\">未 " + strTnCountR + "</font>]</a>";
             }
         }
 
@@ -168,8 +168,8 @@ public partial class admin_product_proInfoList :conn
         FenYe.Where = Where + " ORDER BY a.sort ";
         FenYe.Count = Convert.ToInt32(clsCommon.CountTable("showprosTn", strTableName, Where, "a.Uid"));
         FenYe.TableName = strTableName;
-        string strZd = "BName,case Status when 1 then '上架' else '下架' end as Status,proTitle,a.Uid,oneTitle,a.oneid,a.sort,proImg,proImgs,a.upTime,OpUserName";
-        FenYe.ArrFile = strZd;
+        string strFiles = "BName,case Status when 1 then '上架' else '下架' end as Status,proTitle,a.Uid,oneTitle,a.oneid,a.sort,proImg,proImgs,a.upTime,OpUserName";
+        FenYe.ArrFile = strFiles;
         if (!IsPro) //不是产品管理时
         {
             if (isJob)
@@ -284,23 +284,23 @@ public partial class admin_product_proInfoList :conn
             strPage = "proInfoList.aspx?oneId=" + oneId + "&IsPro=1";
         else
             strPage = "proInfoList.aspx?oneId=" + oneId + "&IsPro=0";
-        if (cloose())
+        if (isChosen())
         {
             int i = 0;
             string strWhere = "";
-            string strTn = "";
+            string strUids = "";
             for (i = 0; i < DataGrid1.Items.Count; i++)
             {
                 CheckBox ChkSelect = (CheckBox)DataGrid1.Items[i].FindControl("ChkSelect");
                 if (ChkSelect.Checked)
                 {
                     Literal lblId = (Literal)DataGrid1.Items[i].FindControl("UId");
-                    strTn = strTn + lblId.Text + ",";
+                    strUids = strUids + lblId.Text + ",";
                 }
             }
-            if (strTn != "")
-                strTn = strTn.Substring(0, strTn.Length - 1);
-            strWhere = "WHERE Uid in (" + strTn + ")";
+            if (strUids != "")
+                strUids = strUids.Substring(0, strUids.Length - 1);
+            strWhere = "WHERE Uid in (" + strUids + ")";
 
             BLproInfo.Delete(strWhere);
 
@@ -322,52 +322,52 @@ public partial class admin_product_proInfoList :conn
     }
     protected void butSeach_Click(object sender, EventArgs e)
     {
-        string Strn = "";
+        string strWhere = "";
         if (IsPro)
         {
-            Strn = " and IsPros=1 ";
+            strWhere = " and IsPros=1 ";
             if (DropProClass.SelectedValue == "0")  //全部类
-                Strn += "and (b.Uid=" + oneId + " or charindex(',"+ oneId + ",', Backs) > 0) ";
+                strWhere += "and (b.Uid=" + oneId + " or charindex(',"+ oneId + ",', Backs) > 0) ";
             else
-                Strn +=  "and (b.Uid=" + DropProClass.SelectedValue + " or charindex(',"+ DropProClass.SelectedValue + ",', Backs) > 0) ";
+                strWhere +=  "and (b.Uid=" + DropProClass.SelectedValue + " or charindex(',"+ DropProClass.SelectedValue + ",', Backs) > 0) ";
             if (!chkStatus.Checked)//不显示草稿
-                Strn += "and Status=1 ";
+                strWhere += "and Status=1 ";
             if (DropShow.SelectedValue != "0")
-                Strn = Strn + "and charIndex('," + DropShow.SelectedValue + ",',Show) > 0 ";
+                strWhere = strWhere + "and charIndex('," + DropShow.SelectedValue + ",',Show) > 0 ";
             if (chknoReadPl.Checked)
-                Strn += "and noReadPl=1 ";
+                strWhere += "and noReadPl=1 ";
         }
         else
-            Strn = " and IsPros=0 and (b.Uid=" + oneId + " or charindex(',"+ oneId + ",', Backs) > 0) ";
+            strWhere = " and IsPros=0 and (b.Uid=" + oneId + " or charindex(',"+ oneId + ",', Backs) > 0) ";
         string strKey = txtSeach.Text.Replace("'", "''");
         if (txtSeach.Text.Trim() != "")
-            Strn = Strn + "and (proTitle LIKE '%" + strKey + "%' or proNo LIKE '%" + strKey + "%' or norms LIKE '%" + strKey + "%') ";
+            strWhere = strWhere + "and (proTitle LIKE '%" + strKey + "%' or proNo LIKE '%" + strKey + "%' or norms LIKE '%" + strKey + "%') ";
         if (startdate.Value.Trim() != "")
-            Strn = Strn + "and upTime>='" + startdate.Value.Replace("'", "''") + "'";
+            strWhere = strWhere + "and upTime>='" + startdate.Value.Replace("'", "''") + "'";
         if (enddate.Value.Trim() != "")
-            Strn = Strn + "and upTime<='" + enddate.Value.Replace("'", "''") + "'";
-        ShowList(Strn);
+            strWhere = strWhere + "and upTime<='" + enddate.Value.Replace("'", "''") + "'";
+        ShowList(strWhere);
     }
 
-    protected bool cloose()
+    protected bool isChosen()
     {
 
-        Boolean bol = false;
+        Boolean chosen = false;
         int i = 0;
         for (i = 0; i < DataGrid1.Items.Count; i++)
         {
             CheckBox ChkSelect = (CheckBox)DataGrid1.Items[i].FindControl("ChkSelect");
             if (ChkSelect.Checked)
             {
-                bol = true;
+                chosen = true;
             }
         }
 
-        if (!bol)
+        if (!chosen)
         {
             clsJavaScript.Show("请选择需要操作的项！");
         }
-        return bol;
+        return chosen;
     }
 
 }
