@@ -146,8 +146,8 @@ public partial class admin_product_AddproInfo : conn
         if (!IsDy)
         {
             string strWhere = " WHERE BackId=" + topId;
-            string strFiled = "FsId,showFile,show,fileName";
-            DataTable dt = mttShopBL.BLproFileShow.getDtb("upget", strWhere, strFiled);
+            string strFiles = "FsId,showFile,show,fileName";
+            DataTable dt = mttShopBL.BLproFileShow.getDtb("upget", strWhere, strFiles);
             if (dt == null)
                 return;
             int i = 0;
@@ -188,13 +188,13 @@ public partial class admin_product_AddproInfo : conn
     {
         get
         {
-            string backs = Request.QueryString["oneId"];
+            string strOneId = Request.QueryString["oneId"];
             int id;
-            if (backs == "" || backs == null || !int.TryParse(backs, out id))
+            if (strOneId == "" || strOneId == null || !int.TryParse(strOneId, out id))
             {
-                backs = "1";
+                strOneId = "1";
             }
-            return backs;
+            return strOneId;
         }
     }
     /// <summary>
@@ -240,15 +240,15 @@ public partial class admin_product_AddproInfo : conn
     /// <summary>
     /// 读取商品参数显示
     /// </summary>
-    protected void cheProBrandArr(string strBrandId, string SelectedPro)
+    protected void cheProBrandArr(string strClassId, string SelectedPro)
     {
         if (DroponeId.Items.Count < 1)
         {
             return;
         }
         lbBrandAtt.Text = "";
-        string BrandId = DroponeId.SelectedValue;
-        string strWhere = " WHERE Uid=" + BrandId;
+        string classId = DroponeId.SelectedValue;
+        string strWhere = " WHERE Uid=" + classId;
         DataTable dt = mttShopBL.BLproClass.getDtb("proClassseTn", strWhere, "backs");
         if (dt == null)
             return;
@@ -258,10 +258,10 @@ public partial class admin_product_AddproInfo : conn
             string[] arr = strValue.Split(',');
             if (arr[2] != null && arr[2] != "")
             {
-                BrandId = arr[2];
+                classId = arr[2];
             }
         }
-        strWhere = " WHERE proId=" + BrandId + " and isShow=1 order by BName";
+        strWhere = " WHERE proId=" + classId + " and isShow=1 order by BName";
         dt = mttShopBL.BLBrand.getDtb("proBrandIdTn", strWhere, "BName,Bvalue,attType,UId");
         if (dt != null)
         {
@@ -302,8 +302,8 @@ public partial class admin_product_AddproInfo : conn
     protected void GroupProId(string strWhere)
     {
         string g_strWhere = strWhere + " and Ispro=1 and IsGroup <> 1 order by Uid";
-        string strFiled = "top 20 proTitle,Uid";
-        DataTable dt = mttShopBL.BLproInfo.getDtb("GetGroupProIdTn", g_strWhere, strFiled);
+        string strFiles = "top 20 proTitle,Uid";
+        DataTable dt = mttShopBL.BLproInfo.getDtb("GetGroupProIdTn", g_strWhere, strFiles);
         chkGroupId.DataSource = dt;
         chkGroupId.DataBind();
         if (hidProUid.Value != "")
@@ -337,8 +337,8 @@ public partial class admin_product_AddproInfo : conn
     protected void ShowList()
     {
         string strWhere = " WHERE Uid=" + oneId;
-        string strFiled = "oneTitle";
-        DataTable odt = mttShopBL.BLproClass.getDtb("getOneTitle", strWhere, strFiled);
+        string strFiles = "oneTitle";
+        DataTable odt = mttShopBL.BLproClass.getDtb("getOneTitle", strWhere, strFiles);
         if (odt == null)
             return;
         if (odt.Rows.Count > 0)
@@ -353,12 +353,12 @@ public partial class admin_product_AddproInfo : conn
                 {
                     string str = dt.Rows[i]["Backs"].ToString();
                     string[] arr = str.Split(',');
-                    string xiadun = "";
+                    string indent = "";
                     for (int j = 0; j < arr.Length - 3; j++)
                     {
-                        xiadun += "--";
+                        indent += "--";
                     }
-                    dt.Rows[i]["oneTitle"] = xiadun + dt.Rows[i]["oneTitle"];
+                    dt.Rows[i]["oneTitle"] = indent + dt.Rows[i]["oneTitle"];
                 }
                 DroponeId.DataSource = dt;
                 DroponeId.DataBind();
@@ -374,8 +374,8 @@ public partial class admin_product_AddproInfo : conn
                     //读取会员价
 
                     strWhere = " as a left join BaseTable as b on a.BTId=b.Bid WHERE ProId=" + strUid;
-                    strFiled = "BTId,Price,BaseName";
-                    DataTable udt = mttShopBL.BLUserPrice.getDtb("geteifdtTN", strWhere, strFiled);
+                    strFiles = "BTId,Price,BaseName";
+                    DataTable udt = mttShopBL.BLUserPrice.getDtb("geteifdtTN", strWhere, strFiles);
                     if (udt == null)
                         return;
                     if (udt.Rows.Count > 0)
@@ -396,8 +396,8 @@ public partial class admin_product_AddproInfo : conn
                 if (!strFla)
                 {
                     strWhere = " WHERE charIndex('A',BaseNo)<=0 and BaseType='02' ORDER BY Sort";
-                    strFiled = "BaseName,Bid,BaseMemo";
-                    DataTable udt = mttShopBL.BLBaseTable.getDtb("UserfeiTn", strWhere, strFiled);
+                    strFiles = "BaseName,Bid,BaseMemo";
+                    DataTable udt = mttShopBL.BLBaseTable.getDtb("UserfeiTn", strWhere, strFiles);
                     for (int i = 0; i < udt.Rows.Count; i++)
                     {
                         LitUserPrice.Text += udt.Rows[i]["BaseName"].ToString() + ":<input type=\"text\" name=\"UserPrice\" value=\"" + udt.Rows[i]["BaseMemo"].ToString() + "\" style=\"width:50px;\" />";
@@ -426,8 +426,8 @@ public partial class admin_product_AddproInfo : conn
             {
                 strWhere = " WHERE Uid=" + strUid + " and IsPro = 0";
             }
-            strFiled = "*";
-            odt = mttShopBL.BLproInfo.getDtb("getProInfoTn", strWhere, strFiled);
+            strFiles = "*";
+            odt = mttShopBL.BLproInfo.getDtb("getProInfoTn", strWhere, strFiles);
             if (odt == null)
                 return;
             if (odt.Rows.Count > 0)

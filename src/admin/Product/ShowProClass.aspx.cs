@@ -37,8 +37,8 @@ public partial class admin_Product_ShowProClass : conn
             for (i = 0; i < dypro.Rows.Count; i++)
             {
                 string strLb = dypro.Rows[i]["ServerSort"].ToString();
-                int strLength = strLb.Split('_').Length;
-                if (strLength == 1)
+                int depth = strLb.Split('_').Length;
+                if (depth == 1)
                 {
                     Node1 = new TreeNode();
                     Node1.Text = dypro.Rows[i]["oneTitle"].ToString();
@@ -47,7 +47,7 @@ public partial class admin_Product_ShowProClass : conn
                     ProClassTv.Nodes.Add(Node1);
 
                 }
-                else if (strLength == 2)
+                else if (depth == 2)
                 {
                     Node2 = new TreeNode();
                     Node2.Text = dypro.Rows[i]["oneTitle"].ToString();

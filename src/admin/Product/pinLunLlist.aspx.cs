@@ -16,15 +16,15 @@ public partial class admin_Product_pinLunLlist : conn
     {
         get
         {
-            string Uid = Request.QueryString["proId"];
-            if (Uid == "" || Uid == null)
-                Uid = "0";
+            string strProId = Request.QueryString["proId"];
+            if (strProId == "" || strProId == null)
+                strProId = "0";
 
             int id;
-            if (!int.TryParse(Uid, out id))
-                Uid = "0";
+            if (!int.TryParse(strProId, out id))
+                strProId = "0";
 
-            return Uid;
+            return strProId;
         }
     }
 
@@ -58,14 +58,14 @@ public partial class admin_Product_pinLunLlist : conn
             }
 
             Literal isSHow = (Literal)pinLunList.Items[i].FindControl("isSHow");
-            Button sh = (Button)pinLunList.Items[i].FindControl("btnShow");
+            Button btnShow = (Button)pinLunList.Items[i].FindControl("btnShow");
             if (isSHow.Text == "前台显示")
             {
-                sh.Text = "关闭显示";
+                btnShow.Text = "关闭显示";
             }
             else
             {
-                sh.Text = "开启显示";
+                btnShow.Text = "开启显示";
             }
         }
 
@@ -90,8 +90,8 @@ public partial class admin_Product_pinLunLlist : conn
         FenYe1.ListBind();
         for (int i = 0; i < pinLunList.Items.Count; i++)
         {
-            Button hy = (Button)pinLunList.Items[i].FindControl("btnDelete");
-            clsJavaScript.ShowConfirm(hy, "确认删除此评论！");
+            Button btnDelete = (Button)pinLunList.Items[i].FindControl("btnDelete");
+            clsJavaScript.ShowConfirm(btnDelete, "确认删除此评论！");
         }
     }
 

@@ -138,12 +138,12 @@ public partial class admin_Product_proXml : conn
                 Literal Uid = (Literal)e.Item.FindControl("Uid");
                 TextBox txtshowFile = (TextBox)e.Item.FindControl("txtshowFile");
                 string showFile = txtshowFile.Text;
-                Boolean bol = false;
+                Boolean show = false;
                 if (dropshow.SelectedValue == "1")
-                    bol = true;
+                    show = true;
 
                 Md_proFileShow _model = new Md_proFileShow();
-                _model.show = bol;
+                _model.show = show;
                 _model.showFile = showFile;
                 string strWhere = " WHERE fsId=" + Uid.Text;
                 BLproFileShow.Update(_model, strWhere);
@@ -157,14 +157,14 @@ public partial class admin_Product_proXml : conn
                 Literal filename = (Literal)DataGrid1.Items[i].FindControl("LitfileName");
                 TextBox txtshowFile = (TextBox)DataGrid1.Items[i].FindControl("txtshowFile");
                 string showFile = txtshowFile.Text;
-                Boolean bol = false;
+                Boolean show = false;
                 if (dropshow.SelectedValue == "1")
-                    bol = true;
+                    show = true;
 
                 Md_proFileShow _model = new Md_proFileShow();
                 _model.BackId = Convert.ToInt32(dropProClass.SelectedValue);
                 _model.fileName = filename.Text;
-                _model.show = bol;
+                _model.show = show;
                 _model.showFile = showFile;
                 BLproFileShow.Insert(_model);
             }
